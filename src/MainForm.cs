@@ -179,8 +179,8 @@ namespace CodePageConverter
             r[135] = new CodePage(57011, "x-iscii-pa", "ISCII Punjabi");
             r[136] = new CodePage(65000, "utf-7", "Unicode (UTF-7)");
             r[137] = new CodePage(65001, "utf-8", "Unicode (UTF-8)");
-            r[138] = new CodePage(65005, "utf-32", "Unicode (UTF-32)");
-            r[139] = new CodePage(65006, "utf-32BE", "Unicode (UTF-32 Big-Endian)");
+            r[138] = new CodePage(12000, "utf-32", "Unicode (UTF-32)");
+            r[139] = new CodePage(12001, "utf-32BE", "Unicode (UTF-32 Big-Endian)");
             return r;
         }
 
