@@ -265,7 +265,7 @@ namespace CodePageConverter
             char[] buf = new char[4096];
             int count = 0;
 
-            while ((count = iSrc.Read(buf, 0, 4096)) > 0)
+            while ((count = iSrc.Read(buf, 0, buf.Length)) > 0)
             {
                 iOut.Write(buf, 0, count);
             }
