@@ -257,21 +257,21 @@ namespace CodePageConverter
 
         private void btnConvert_Click(object sender, EventArgs e)
         {
-            StreamReader iSrc = new StreamReader(txtInFile.Text, 
+            StreamReader reader = new StreamReader(txtInFile.Text, 
                 Encoding.GetEncoding((int)lstInCodePage.SelectedValue));
-            StreamWriter iOut = new StreamWriter(txtOutFile.Text, false,
+            StreamWriter writer = new StreamWriter(txtOutFile.Text, false,
                 Encoding.GetEncoding((int)lstOutCodePage.SelectedValue));
 
             char[] buf = new char[4096];
             int count = 0;
 
-            while ((count = iSrc.Read(buf, 0, buf.Length)) > 0)
+            while ((count = reader.Read(buf, 0, buf.Length)) > 0)
             {
-                iOut.Write(buf, 0, count);
+                writer.Write(buf, 0, count);
             }
 
-            iSrc.Close();
-            iOut.Close();
+            reader.Close();
+            writer.Close();
         }
 
         private void btnAbout_Click(object sender, EventArgs e)
